@@ -196,6 +196,8 @@ public class Box : MonoBehaviour {
 					p_r10.gameObject.active = true;}else{
 						p_r10.gameObject.active = false;}
 				Player.goldnum -= 100;
+				PlayerPrefsX.SetIntArray("arrowid", Player.arrowid);
+				PlayerPrefs.SetInt("Goldnum", Player.goldnum);
 				boxs =0;
 			}
 		}
@@ -319,6 +321,8 @@ public class Box : MonoBehaviour {
 					p_r10.gameObject.active = true;}else{
 						p_r10.gameObject.active = false;}
 				Player.goldnum -= 200;
+				PlayerPrefsX.SetIntArray("arrowid", Player.arrowid);
+				PlayerPrefs.SetInt("Goldnum", Player.goldnum);
 				boxm =0;
 			}
 		}
@@ -442,6 +446,8 @@ public class Box : MonoBehaviour {
 					p_r10.gameObject.active = true;}else{
 						p_r10.gameObject.active = false;}
 				Player.goldnum -= 500;
+				PlayerPrefsX.SetIntArray("arrowid", Player.arrowid);
+				PlayerPrefs.SetInt("Goldnum", Player.goldnum);
 				boxl =0;
 			}
 		}

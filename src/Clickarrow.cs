@@ -28,5 +28,6 @@ public class Clickarrow : MonoBehaviour {
 		gameObject.active = false;
 		// Gives the player arrow id 1 by setting arrowid[1] to 1, under the same rule Box uses.
 		Player.arrowid[1] = 1;
+		PlayerPrefsX.SetIntArray("arrowid", Player.arrowid);
 	}
 }
