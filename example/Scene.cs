@@ -90,10 +90,7 @@ public static class Scene
 
 		// Menu, sound and info UI.
 		GameObject mainui = Make("mainui");
-		player.playui = mainui;
-		GameObject play = Make("play", mainui);
-		play.AddComponent<Game>();
-		player.play = play.AddComponent<UIButton>();
+		Make("play", mainui).AddComponent<Game>();
 		Shop shop = Make("shop", mainui).AddComponent<Shop>();
 		Arrow arrow = Make("arrow", mainui).AddComponent<Arrow>();
 		player.volui = Make("volui");
