@@ -379,8 +379,8 @@ public AudioSource goldse;
             // Buttons start 350 units beyond their targets and slide in over 0.5 s.
             again.transform.localPosition = new Vector2(-300,500);
             home_again.transform.localPosition = new Vector2(-300,-500);
-            TweenPosition tp = TweenPosition.Begin(again.gameObject, 0.5f, new Vector2(-300,150));
-            TweenPosition tp2 = TweenPosition.Begin(home_again.gameObject, 0.5f, new Vector2(-300,-150));
+            TweenPosition.Begin(again.gameObject, 0.5f, new Vector2(-300,150));
+            TweenPosition.Begin(home_again.gameObject, 0.5f, new Vector2(-300,-150));
             StartCoroutine(Wait());
            }
            // Background is chosen by score band, the same bands Sky uses (150, 320, 510, 720,
