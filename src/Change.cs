@@ -238,9 +238,9 @@ public class Change : MonoBehaviour {
 		if(tf==true){
 			// The body sprite and the trail material are swapped together, so the character and
 			// its trail always match the same id.
-			sr =player.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+			sr =player.GetComponent<SpriteRenderer>();
 			sr.sprite = arrow;
-			tr =guiji.GetComponent(typeof(TrailRenderer)) as TrailRenderer;
+			tr =guiji.GetComponent<TrailRenderer>();
 			tr.material = gj;
 			nowid = id;
 		}

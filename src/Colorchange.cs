@@ -21,20 +21,20 @@ public class Colorchange : MonoBehaviour {
 		if (gameObject.tag=="Wall"){
 			// GetComponent runs every frame. An object with the tag but without a SpriteRenderer
 			// throws here.
-			_spriteRender = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+			_spriteRender = GetComponent<SpriteRenderer>();
 			_spriteRender.color = Color.Lerp(Player.rcone,Player.rctwo,Player.colorc);
 		}else if(gameObject.tag=="bg"||gameObject.tag=="sky"){
-			_spriteRender = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+			_spriteRender = GetComponent<SpriteRenderer>();
 			_spriteRender.color = Color.Lerp(Player.rctwo,Player.rcthree,Player.colorc);
 		}else if(gameObject.tag=="Gold"||gameObject.tag=="beat"){
-			_spriteRender = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+			_spriteRender = GetComponent<SpriteRenderer>();
 			// A blend factor of 1 returns rcthree exactly.
 			_spriteRender.color = Color.Lerp(Player.rctwo,Player.rcthree,1);
 		}else if(gameObject.tag=="Goldnum"){
-			_UISprite = GetComponent(typeof(UISprite)) as UISprite;
+			_UISprite = GetComponent<UISprite>();
 			_UISprite.color = Color.Lerp(Player.rctwo,Player.rcthree,1);
 		}else if(gameObject.tag=="newrecord"){
-			_UISprite = GetComponent(typeof(UISprite)) as UISprite;
+			_UISprite = GetComponent<UISprite>();
 			// "newrecord" cycles rcone, then rctwo, then rcthree. Each leg takes about 51 frames
 			// of 0.02 steps, and speed depends on frame rate, not time. When i reaches 4, the else
 			// sets it back to 1, so that one frame gets no colour update.

@@ -20,32 +20,32 @@ public class Sky : MonoBehaviour {
         if(Player.score<=150)
         {
             // Looked up every frame, and the sprite is reassigned even when unchanged.
-            sr = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+            sr = GetComponent<SpriteRenderer>();
             sr.sprite= SkySprite1;
         }
         else if(Player.score<=320)
         {
-            sr = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+            sr = GetComponent<SpriteRenderer>();
             sr.sprite= SkySprite2;
         }
         else  if(Player.score<=510)
         {
-            sr = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+            sr = GetComponent<SpriteRenderer>();
             sr.sprite= SkySprite3;
         }
         else if(Player.score<=720)
         {
-            sr = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+            sr = GetComponent<SpriteRenderer>();
             sr.sprite= SkySprite4;
         }
         else if(Player.score<=1000)
         {
-            sr = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+            sr = GetComponent<SpriteRenderer>();
             sr.sprite= SkySprite5;
         }
         else 
         {
-            sr = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+            sr = GetComponent<SpriteRenderer>();
             sr.sprite= SkySprite6;
         }
 	}
