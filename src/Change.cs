@@ -11,7 +11,7 @@ public class Change : MonoBehaviour {
 	/// PlayerPrefs key "Nowid".
 	/// </summary>
 	public static int nowid;
-	bool tf=false;
+	bool owned=false;
 	SpriteRenderer sr;
 	public GameObject player;
 	public GameObject guiji;
@@ -32,210 +32,210 @@ public class Change : MonoBehaviour {
 				GetComponent<UIButton>().hoverSprite = "player0";
 				GetComponent<UIButton>().pressedSprite = "player0";
 				GetComponent<UIButton>().disabledSprite = "player0";
-				// tf tells OnClick whether this skin can be equipped. It is refreshed every frame,
+				// owned tells OnClick whether this skin can be equipped. It is refreshed every frame,
 				// so it follows purchases without a restart.
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[1] == id){
 				GetComponent<UIButton>().normalSprite = "player1";
 				GetComponent<UIButton>().hoverSprite = "player1";
 				GetComponent<UIButton>().pressedSprite = "player1";
 				GetComponent<UIButton>().disabledSprite = "player1";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[2] == id){
 				GetComponent<UIButton>().normalSprite = "player2";
 				GetComponent<UIButton>().hoverSprite = "player2";
 				GetComponent<UIButton>().pressedSprite = "player2";
 				GetComponent<UIButton>().disabledSprite = "player2";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[3] == id){
 				GetComponent<UIButton>().normalSprite = "player3";
 				GetComponent<UIButton>().hoverSprite = "player3";
 				GetComponent<UIButton>().pressedSprite = "player3";
 				GetComponent<UIButton>().disabledSprite = "player3";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[4] == id){
 				GetComponent<UIButton>().normalSprite = "player4";
 				GetComponent<UIButton>().hoverSprite = "player4";
 				GetComponent<UIButton>().pressedSprite = "player4";
 				GetComponent<UIButton>().disabledSprite = "player4";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[5] == id){
 				GetComponent<UIButton>().normalSprite = "player5";
 				GetComponent<UIButton>().hoverSprite = "player5";
 				GetComponent<UIButton>().pressedSprite = "player5";
 				GetComponent<UIButton>().disabledSprite = "player5";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[6] == id){
 				GetComponent<UIButton>().normalSprite = "player6";
 				GetComponent<UIButton>().hoverSprite = "player6";
 				GetComponent<UIButton>().pressedSprite = "player6";
 				GetComponent<UIButton>().disabledSprite = "player6";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[7] == id){
 				GetComponent<UIButton>().normalSprite = "player7";
 				GetComponent<UIButton>().hoverSprite = "player7";
 				GetComponent<UIButton>().pressedSprite = "player7";
 				GetComponent<UIButton>().disabledSprite = "player7";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[8] == id){
 				GetComponent<UIButton>().normalSprite = "player8";
 				GetComponent<UIButton>().hoverSprite = "player8";
 				GetComponent<UIButton>().pressedSprite = "player8";
 				GetComponent<UIButton>().disabledSprite = "player8";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[9] == id){
 				GetComponent<UIButton>().normalSprite = "player9";
 				GetComponent<UIButton>().hoverSprite = "player9";
 				GetComponent<UIButton>().pressedSprite = "player9";
 				GetComponent<UIButton>().disabledSprite = "player9";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[10] == id){
 				GetComponent<UIButton>().normalSprite = "player10";
 				GetComponent<UIButton>().hoverSprite = "player10";
 				GetComponent<UIButton>().pressedSprite = "player10";
 				GetComponent<UIButton>().disabledSprite = "player10";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[11] == id){
 				GetComponent<UIButton>().normalSprite = "player11";
 				GetComponent<UIButton>().hoverSprite = "player11";
 				GetComponent<UIButton>().pressedSprite = "player11";
 				GetComponent<UIButton>().disabledSprite = "player11";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[12] == id){
 				GetComponent<UIButton>().normalSprite = "player12";
 				GetComponent<UIButton>().hoverSprite = "player12";
 				GetComponent<UIButton>().pressedSprite = "player12";
 				GetComponent<UIButton>().disabledSprite = "player12";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[13] == id){
 				GetComponent<UIButton>().normalSprite = "player13";
 				GetComponent<UIButton>().hoverSprite = "player13";
 				GetComponent<UIButton>().pressedSprite = "player13";
 				GetComponent<UIButton>().disabledSprite = "player13";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[14] == id){
 				GetComponent<UIButton>().normalSprite = "player14";
 				GetComponent<UIButton>().hoverSprite = "player14";
 				GetComponent<UIButton>().pressedSprite = "player14";
 				GetComponent<UIButton>().disabledSprite = "player14";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[15] == id){
 				GetComponent<UIButton>().normalSprite = "player15";
 				GetComponent<UIButton>().hoverSprite = "player15";
 				GetComponent<UIButton>().pressedSprite = "player15";
 				GetComponent<UIButton>().disabledSprite = "player15";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[16] == id){
 				GetComponent<UIButton>().normalSprite = "player16";
 				GetComponent<UIButton>().hoverSprite = "player16";
 				GetComponent<UIButton>().pressedSprite = "player16";
 				GetComponent<UIButton>().disabledSprite = "player16";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[17] == id){
 				GetComponent<UIButton>().normalSprite = "player17";
 				GetComponent<UIButton>().hoverSprite = "player17";
 				GetComponent<UIButton>().pressedSprite = "player17";
 				GetComponent<UIButton>().disabledSprite = "player17";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[18] == id){
 				GetComponent<UIButton>().normalSprite = "player18";
 				GetComponent<UIButton>().hoverSprite = "player18";
 				GetComponent<UIButton>().pressedSprite = "player18";
 				GetComponent<UIButton>().disabledSprite = "player18";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[19] == id){
 				GetComponent<UIButton>().normalSprite = "player19";
 				GetComponent<UIButton>().hoverSprite = "player19";
 				GetComponent<UIButton>().pressedSprite = "player19";
 				GetComponent<UIButton>().disabledSprite = "player19";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[20] == id){
 				GetComponent<UIButton>().normalSprite = "player20";
 				GetComponent<UIButton>().hoverSprite = "player20";
 				GetComponent<UIButton>().pressedSprite = "player20";
 				GetComponent<UIButton>().disabledSprite = "player20";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[21] == id){
 				GetComponent<UIButton>().normalSprite = "player_r1";
 				GetComponent<UIButton>().hoverSprite = "player_r1";
 				GetComponent<UIButton>().pressedSprite = "player_r1";
 				GetComponent<UIButton>().disabledSprite = "player_r1";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[22] == id){
 				GetComponent<UIButton>().normalSprite = "player_r2";
 				GetComponent<UIButton>().hoverSprite = "player_r2";
 				GetComponent<UIButton>().pressedSprite = "player_r2";
 				GetComponent<UIButton>().disabledSprite = "player_r2";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[23] == id){
 				GetComponent<UIButton>().normalSprite = "player_r3";
 				GetComponent<UIButton>().hoverSprite = "player_r3";
 				GetComponent<UIButton>().pressedSprite = "player_r3";
 				GetComponent<UIButton>().disabledSprite = "player_r3";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[24] == id){
 				GetComponent<UIButton>().normalSprite = "player_r4";
 				GetComponent<UIButton>().hoverSprite = "player_r4";
 				GetComponent<UIButton>().pressedSprite = "player_r4";
 				GetComponent<UIButton>().disabledSprite = "player_r4";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[25] == id){
 				GetComponent<UIButton>().normalSprite = "player_r5";
 				GetComponent<UIButton>().hoverSprite = "player_r5";
 				GetComponent<UIButton>().pressedSprite = "player_r5";
 				GetComponent<UIButton>().disabledSprite = "player_r5";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[26] == id){
 				GetComponent<UIButton>().normalSprite = "player_r6";
 				GetComponent<UIButton>().hoverSprite = "player_r6";
 				GetComponent<UIButton>().pressedSprite = "player_r6";
 				GetComponent<UIButton>().disabledSprite = "player_r6";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[27] == id){
 				GetComponent<UIButton>().normalSprite = "player_r7";
 				GetComponent<UIButton>().hoverSprite = "player_r7";
 				GetComponent<UIButton>().pressedSprite = "player_r7";
 				GetComponent<UIButton>().disabledSprite = "player_r7";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[28] == id){
 				GetComponent<UIButton>().normalSprite = "player_r8";
 				GetComponent<UIButton>().hoverSprite = "player_r8";
 				GetComponent<UIButton>().pressedSprite = "player_r8";
 				GetComponent<UIButton>().disabledSprite = "player_r8";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[29] == id){
 				GetComponent<UIButton>().normalSprite = "player_r9";
 				GetComponent<UIButton>().hoverSprite = "player_r9";
 				GetComponent<UIButton>().pressedSprite = "player_r9";
 				GetComponent<UIButton>().disabledSprite = "player_r9";
-				tf=true;
+				owned=true;
 			}else if(Player.arrowid[30] == id){
 				GetComponent<UIButton>().normalSprite = "player_r10a";
 				GetComponent<UIButton>().hoverSprite = "player_r10a";
 				GetComponent<UIButton>().pressedSprite = "player_r10a";
 				GetComponent<UIButton>().disabledSprite = "player_r10a";
-				tf=true;
+				owned=true;
 			}else if(gameObject.tag=="Best"){
 				GetComponent<UIButton>().normalSprite = "what2";
 				GetComponent<UIButton>().hoverSprite = "what2";
 				GetComponent<UIButton>().pressedSprite = "what2";
 				GetComponent<UIButton>().disabledSprite = "what2";
-				tf=false;
+				owned=false;
 			}else{
 				GetComponent<UIButton>().normalSprite = "what";
 				GetComponent<UIButton>().hoverSprite = "what";
 				GetComponent<UIButton>().pressedSprite = "what";
 				GetComponent<UIButton>().disabledSprite = "what";
-				tf=false;
+				owned=false;
 			}
 	}
 	/// <summary>
-	/// A locked skin (tf false) changes nothing. Even then, the current nowid is still written to
+	/// A locked skin (owned false) changes nothing. Even then, the current nowid is still written to
 	/// PlayerPrefs.
 	/// </summary>
 	void OnClick()
 	{
-		if(tf==true){
+		if(owned==true){
 			// The body sprite and the trail material are swapped together, so the character and
 			// its trail always match the same id.
 			sr =player.GetComponent<SpriteRenderer>();
