@@ -12,11 +12,11 @@ using UnityEngine;
 	public  float speed;
 	public  float fspeed;//初速度
 	 /// <summary>
-	 /// X where the last obstacle segment ended. Each new segment goes at weizhi + changdu, and
-	 /// then weizhi grows by changdu.
+	 /// X where the last obstacle segment ended. Each new segment goes at segmentEnd +
+	 /// segmentLength, and then segmentEnd grows by segmentLength.
 	 /// </summary>
-	 float weizhi;
-	 float changdu;
+	 float segmentEnd;
+	 float segmentLength;
     public GameObject wallone;
 	public GameObject walltwo;
 	public GameObject wallzero;
@@ -146,8 +146,8 @@ public AudioSource goldse;
         // GetInt returns 0 when the key has never been saved.
         goldnum = PlayerPrefs.GetInt("Goldnum");//每次刷新时检测金币数量
 		// Segments start at 12.8 + 25.6 = 38.4, then 64.0, 89.6 and so on.
-		weizhi = 12.8f;
-		changdu = 25.6f;
+		segmentEnd = 12.8f;
+		segmentLength = 25.6f;
 		goldlabel.text = "X "+goldnum;
         speed = fspeed; 
         transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
@@ -373,7 +373,7 @@ public AudioSource goldse;
             playerlabel.text="LAST:"+score;
 		// Reset so segments are again placed from 38.4, ahead of the respawn point (5,0).
 		speed=fspeed;
-		weizhi=12.8f;
+		segmentEnd=12.8f;
 		transform.position=new Vector2(5,0);
         	transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
             // Buttons start 350 units beyond their targets and slide in over 0.5 s.
@@ -384,8 +384,8 @@ public AudioSource goldse;
             StartCoroutine(Wait());
            }
            // Background is chosen by score band, the same bands Sky uses (150, 320, 510, 720,
-           // 1000). It is placed 18 units past the obstacle at z 0.2, before weizhi advances.
-           // Example: weizhi 12.8 puts the background at x 56.4 and the obstacle at 38.4.
+           // 1000). It is placed 18 units past the obstacle at z 0.2, before segmentEnd advances.
+           // Example: segmentEnd 12.8 puts the background at x 56.4 and the obstacle at 38.4.
            if(other.gameObject.tag == "Creat")
            {
             if (score <= 150)
@@ -393,11 +393,11 @@ public AudioSource goldse;
                 RandomIndex = Random.Range(0,2);
                 if(RandomIndex==0)
                 {
-                    Instantiate(wallbg0, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg0, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
                 else if(RandomIndex==1)
                 {
-                    Instantiate(wallbg1, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg1, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
             }
             else if (score <= 320)
@@ -405,11 +405,11 @@ public AudioSource goldse;
                 RandomIndex = Random.Range(0,2);
                 if(RandomIndex==0)
                 {
-                    Instantiate(wallbg2, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg2, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
                 else if(RandomIndex==1)
                 {
-                    Instantiate(wallbg3, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg3, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
             }
             else if (score <= 510)
@@ -417,11 +417,11 @@ public AudioSource goldse;
                 RandomIndex = Random.Range(0,2);
                 if(RandomIndex==0)
                 {
-                    Instantiate(wallbg4, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg4, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
                 else if(RandomIndex==1)
                 {
-                    Instantiate(wallbg5, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg5, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
             }
             else if (score <= 720)
@@ -429,11 +429,11 @@ public AudioSource goldse;
                 RandomIndex = Random.Range(0,2);
                 if(RandomIndex==0)
                 {
-                    Instantiate(wallbg6, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg6, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
                 else if(RandomIndex==1)
                 {
-                    Instantiate(wallbg7, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg7, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
             }
             else if (score <= 1000)
@@ -441,11 +441,11 @@ public AudioSource goldse;
                 RandomIndex = Random.Range(0,2);
                 if(RandomIndex==0)
                 {
-                    Instantiate(wallbg8, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg8, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
                 else if(RandomIndex==1)
                 {
-                    Instantiate(wallbg9, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg9, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
             }
             else
@@ -453,146 +453,146 @@ public AudioSource goldse;
                 RandomIndex = Random.Range(0,2);
                 if(RandomIndex==0)
                 {
-                    Instantiate(wallbg10, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg10, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
                 else if(RandomIndex==1)
                 {
-                    Instantiate(wallbg11, new Vector3(weizhi+18.0f+changdu,0,0.2f), Quaternion.identity);
+                    Instantiate(wallbg11, new Vector3(segmentEnd+18.0f+segmentLength,0,0.2f), Quaternion.identity);
                 }
             }
             // Random.Range(0,30) gives 0 to 29, mapped to wallone through wall30. Outside a run
-            // only wallzero is placed. Either way weizhi advances one segment.
+            // only wallzero is placed. Either way segmentEnd advances one segment.
             if(Game.game==1)
             {
 
 				RandomIndex = Random.Range(0,30);
 				if(RandomIndex==0)
 				{
-					Instantiate(wallone, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wallone, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 				
 				}else if(RandomIndex==1)
 				{
-					Instantiate(walltwo, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(walltwo, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==2)
 				{
-					Instantiate(wall3, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall3, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==3)
 				{
-					Instantiate(wall4, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall4, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==4)
 				{
-					Instantiate(wall5, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall5, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==5)
 				{
-					Instantiate(wall6, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall6, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==6)
 				{
-					Instantiate(wall7, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall7, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==7)
 				{
-					Instantiate(wall8, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall8, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==8)
 				{
-					Instantiate(wall9, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall9, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==9)
 				{
-					Instantiate(wall10, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall10, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==10)
 				{
-					Instantiate(wall11, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall11, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==11)
 				{
-					Instantiate(wall12, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall12, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==12)
 				{
-					Instantiate(wall13, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall13, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==13)
 				{
-					Instantiate(wall14, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall14, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==14)
 				{
-					Instantiate(wall15, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall15, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==15)
 				{
-					Instantiate(wall16, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall16, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==16)
 				{
-					Instantiate(wall17, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall17, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==17)
 				{
-					Instantiate(wall18, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall18, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==18)
 				{
-					Instantiate(wall19, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall19, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==19)
 				{
-					Instantiate(wall20, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall20, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==20)
 				{
-					Instantiate(wall21, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall21, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==21)
 				{
-					Instantiate(wall22, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall22, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==22)
 				{
-					Instantiate(wall23, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall23, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==23)
 				{
-					Instantiate(wall24, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall24, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==24)
 				{
-					Instantiate(wall25, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall25, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==25)
 				{
-					Instantiate(wall26, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall26, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==26)
 				{
-					Instantiate(wall27, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall27, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==27)
 				{
-					Instantiate(wall28, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall28, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==28)
 				{
-					Instantiate(wall29, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall29, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}else if(RandomIndex==29)
 				{
-					Instantiate(wall30, new Vector2(weizhi+changdu,0),Quaternion.identity);
+					Instantiate(wall30, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
 
 				}
 
-				weizhi +=changdu;
+				segmentEnd +=segmentLength;
 
 			}else{
-				Instantiate(wallzero, new Vector2(weizhi+changdu,0),Quaternion.identity);
-				weizhi +=changdu;
+				Instantiate(wallzero, new Vector2(segmentEnd+segmentLength,0),Quaternion.identity);
+				segmentEnd +=segmentLength;
 			}
 		}
         // Destroyed at once so the same coin cannot count twice.
